@@ -80,16 +80,17 @@ namespace PMod.Routes
 
         /// <summary>
         /// Replaces the whole route. A run or level missing from the input stays empty after the
-        /// clear. A repeated header overwrites the earlier list.
+        /// clear. A repeated header overwrites the earlier list. Malformed input throws and leaves
+        /// the route as it was.
         /// </summary>
         public void LoadInput(string input)
         {
-            // Clear old route
+            // Parse into empty tables, one per run, and clear the old route only once every line
+            // has been read
+            Dictionary<RUN, Dictionary<DefineEnum.GAMEINFO_MIS, int[]>> parsed = new Dictionary<RUN, Dictionary<DefineEnum.GAMEINFO_MIS, int[]>>();
             foreach (KeyValuePair<RUN, Dictionary<DefineEnum.GAMEINFO_MIS, int[]>> pair in route)
             {
-                // Clearing happens before parsing, so malformed input throws and leaves the route
-                // partly or wholly empty.
-                pair.Value.Clear();
+                parsed[pair.Key] = new Dictionary<DefineEnum.GAMEINFO_MIS, int[]>();
             }
             // Process input
             string[] lines = input.Split('\n');
@@ -119,7 +120,7 @@ namespace PMod.Routes
                     // Enum.Parse is case-sensitive here and throws on a name that is not a RUN
                     // value.
                     RUN run = (RUN)Enum.Parse(typeof(RUN), pieces[0]);
-                    currentMissions = GetRunRoute(run);
+                    currentMissions = parsed[run];
                     currentMission = (DefineEnum.GAMEINFO_MIS)Enum.Parse(typeof(DefineEnum.GAMEINFO_MIS), pieces[1]);
                     currentIDs = new List<int>();
                 }
@@ -140,6 +141,15 @@ namespace PMod.Routes
             {
                 // We're saving the previous mission/run combo
                 currentMissions[currentMission] = currentIDs.ToArray();
+            }
+            // Clear old route
+            foreach (KeyValuePair<RUN, Dictionary<DefineEnum.GAMEINFO_MIS, int[]>> pair in route)
+            {
+                pair.Value.Clear();
+                foreach (KeyValuePair<DefineEnum.GAMEINFO_MIS, int[]> level in parsed[pair.Key])
+                {
+                    pair.Value[level.Key] = level.Value;
+                }
             }
         }
     

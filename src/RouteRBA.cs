@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PMod.Routes
 {
@@ -87,10 +88,10 @@ namespace PMod.Routes
         };
 
         /// <summary>
-        /// The base keeps these static tables by reference, so loading input into any RouteRBA
-        /// rewrites the shared tables for every instance.
+        /// The base gets its own copy of each table, so loading input into a RouteRBA leaves the
+        /// shared tables, and every later instance, on the preset route.
         /// </summary>
-        public RouteRBA() : base(defaultRoute) { }
+        public RouteRBA() : base(defaultRoute.ToDictionary(pair => pair.Key, pair => new Dictionary<DefineEnum.GAMEINFO_MIS, int[]>(pair.Value))) { }
 
     }
 }

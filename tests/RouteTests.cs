@@ -101,9 +101,12 @@ namespace PMod.Tests
         [Theory]
         [InlineData("RUN_1\tMAS1\n\t47\t\n")]
         [InlineData("RUN_3\tMAS1\n\t47\t")]
-        public void BlankLineOrUnknownRunNameThrows(string input)
+        public void BlankLineOrUnknownRunNameThrowsAndKeepsTheRoute(string input)
         {
-            Assert.Throws<ArgumentException>(() => OwnRoute.Make().LoadInput(input));
+            Route route = OwnRoute.Make();
+            string before = route.Serialize();
+            Assert.Throws<ArgumentException>(() => route.LoadInput(input));
+            Assert.Equal(before, route.Serialize());
         }
     }
 }
