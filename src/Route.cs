@@ -56,11 +56,11 @@ namespace PMod.Routes
             foreach (KeyValuePair<DefineEnum.GAMEINFO_MIS, int[]> pair in dict)
             {
                 lines.Add(run.ToString() + "\t" + pair.Key.ToString());
-                foreach (int i in pair.Value)
+                foreach (int id in pair.Value)
                 {
                     // LoadInput reads only the id column. The name column is there for people
                     // reading the text.
-                    lines.Add(String.Format("\t{0}\t{1}", i, PModStrings.GetLocalPropUniqueName(i)));
+                    lines.Add(String.Format("\t{0}\t{1}", id, PModStrings.GetLocalPropUniqueName(id)));
                 }
             }
             return lines;
