@@ -75,7 +75,7 @@ namespace PMod.Routes
             }
             // No trailing newline is added. An empty last line would make LoadInput fail when it
             // parses the header.
-            return String.Join("\n", lines.ToArray());
+            return String.Join("\n", lines);
         }
 
         /// <summary>
